@@ -105,8 +105,8 @@ public static class Program
 		Console.WriteLine("  " + Path(go) + " (tag " + go.tag + ")");
 		foreach (Component c in go.GetComponents<Component>())
 		{
-			var members = c.GetType().GetFields().Select(f => f.Name + " " + Format(f.GetValue(c)))
-				.Concat(c.GetType().GetProperties()
+			var members = c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance).Select(f => f.Name + " " + Format(f.GetValue(c)))
+				.Concat(c.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)
 					.Where(p => p.DeclaringType != typeof(Component) && p.DeclaringType != typeof(UnityEngine.Object) && p.GetIndexParameters().Length == 0)
 					.Select(p => p.Name + " " + Format(p.GetValue(c))));
 			Console.WriteLine("    " + c.GetType().Name + ": " + string.Join(", ", members));
