@@ -432,11 +432,10 @@ public int removeAds;
 		if(launches.launchedSats == 1){
 			
 			
-			// The label says +750, but 1500 is added to the saved score for a one-launch clear.
 			bonus.GetComponent<UILabel>().text = "+750";
 			bonus.SetActive(true);
 			bonusText.SetActive(true);
-			PlayerPrefs.SetInt("globalScore",PlayerPrefs.GetInt("globalScore")+1500);
+			PlayerPrefs.SetInt("globalScore",PlayerPrefs.GetInt("globalScore")+750);
 		}
 		
 		if(launches.launchedSats == 2){
