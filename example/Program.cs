@@ -23,8 +23,9 @@ public static class Program
 			{
 				Run(words);
 			}
-			catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException)
+			catch (Exception e)
 			{
+				Console.WriteLine("  " + e.Message);
 				Console.WriteLine("usage: load NAME | click X Y [B] | touch N X Y | press METHOD | wait S | show [NAME] | prefs");
 			}
 		}
