@@ -30,8 +30,7 @@ public abstract class UITweener : MonoBehaviour
 		{
 			return;
 		}
-		factor += direction * Time.deltaTime / duration;
-		factor = factor < 0f ? 0f : factor > 1f ? 1f : factor;
+		factor = Mathf.Clamp01(factor + direction * Time.deltaTime / duration);
 		Sample(factor);
 		if (factor == 0f || factor == 1f)
 		{
