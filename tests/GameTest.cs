@@ -62,6 +62,11 @@ public abstract class GameTest
 		return GameObject.Find(name).GetComponent<T>();
 	}
 
+	protected static GameObject Satellite
+	{
+		get { return Find("planet(Clone)"); }
+	}
+
 	protected static windowManager Windows
 	{
 		get { return Get<windowManager>("GameController"); }

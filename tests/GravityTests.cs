@@ -3,11 +3,6 @@ using Xunit;
 
 public class GravityTests : GameTest
 {
-	static GameObject Satellite
-	{
-		get { return Find("planet(Clone)"); }
-	}
-
 	[Fact]
 	public void PickingAStarMakesItTheOnlyOneThatPulls()
 	{

@@ -3,15 +3,10 @@ using Xunit;
 
 public class LevelTests : GameTest
 {
-	static GameObject Satellite
-	{
-		get { return Find("planet(Clone)"); }
-	}
-
 	/// <summary>
-	/// Drops a satellite left of star01, runs frames until it crashes, then lets the crash play out.
+	/// Drops a satellite left of star01 and runs frames until it crashes.
 	/// </summary>
-	static void Crash()
+	static void DropIntoStar()
 	{
 		int impacts = Windows.impacts;
 		Click(-4f, 0f);
@@ -19,6 +14,14 @@ public class LevelTests : GameTest
 		{
 			Engine.Frame();
 		}
+	}
+
+	/// <summary>
+	/// A crash, and the time for it to play out.
+	/// </summary>
+	static void Crash()
+	{
+		DropIntoStar();
 		Wait(1.2f);
 	}
 
@@ -77,11 +80,7 @@ public class LevelTests : GameTest
 	public void CrashCostsAnAttemptIconShakesTheCameraAndSettlesBack()
 	{
 		Load("game01_02");
-		Click(-4f, 0f);
-		for (int i = 0; i < 100 && Windows.impacts == 0; i++)
-		{
-			Engine.Frame();
-		}
+		DropIntoStar();
 		Assert.Equal(1, Windows.impacts);
 		Assert.NotNull(Find("starExplosion(Clone)"));
 		Assert.Contains("Handheld: vibrated", log.ToString());
