@@ -12,8 +12,9 @@ public static class Program
 	public static void Main()
 	{
 		Scenes.Setup();
-		// Done at the end of the first frame, as in Unity.
+		// Loaded at the end of the first frame and started in the second, as in Unity.
 		Application.LoadLevel("title");
+		Engine.Frames(2);
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{
@@ -46,7 +47,7 @@ public static class Program
 		{
 			case "load":
 				Application.LoadLevel(words[1]);
-				Engine.Frame();
+				Engine.Frames(2);
 				break;
 			case "click":
 				Engine.Click(Number(words[1]), Number(words[2]), words.Length > 3 ? int.Parse(words[3]) : 0);
