@@ -12,9 +12,7 @@ public static class Program
 	public static void Main()
 	{
 		Scenes.Setup();
-		// Loaded at the end of the first frame and started in the second, as in Unity.
-		Application.LoadLevel("title");
-		Engine.Frames(2);
+		Load("title");
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{
@@ -32,6 +30,15 @@ public static class Program
 		}
 	}
 
+	/// <summary>
+	/// Loads the scene at the end of one frame and starts its scripts in the next, as in Unity.
+	/// </summary>
+	public static void Load(string name)
+	{
+		Application.LoadLevel(name);
+		Engine.Frames(2);
+	}
+
 	static float Number(string word)
 	{
 		return float.Parse(word, CultureInfo.InvariantCulture);
@@ -46,8 +53,7 @@ public static class Program
 		switch (words[0])
 		{
 			case "load":
-				Application.LoadLevel(words[1]);
-				Engine.Frames(2);
+				Load(words[1]);
 				break;
 			case "click":
 				Engine.Click(Number(words[1]), Number(words[2]), words.Length > 3 ? int.Parse(words[3]) : 0);

@@ -26,8 +26,7 @@ public abstract class GameTest
 	/// </summary>
 	protected static void Load(string name)
 	{
-		Application.LoadLevel(name);
-		Engine.Frames(2);
+		Program.Load(name);
 	}
 
 	protected static void Wait(float seconds)
