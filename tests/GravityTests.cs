@@ -40,6 +40,7 @@ public class GravityTests : GameTest
 		Touch(2, 30f, 30f);
 		Engine.Frame();
 		Assert.False(Get<Gravity>("star01").gravityOn);
+		Assert.DoesNotContain("Exception", log.ToString());
 	}
 
 	[Fact]
@@ -60,12 +61,16 @@ public class GravityTests : GameTest
 		AssertNear(new Vector3(0f, -10f, 0f), Satellite.rigidbody.velocity);
 		Wait(0.1f);
 		AssertNear(new Vector3(0f, -10f / 1.1f, 0f), Satellite.rigidbody.velocity);
+		Assert.DoesNotContain("Exception", log.ToString());
 	}
 
 	[Fact]
 	public void MiddleClickAndThreeFingersToggleHyperspace()
 	{
 		Load("game01_02");
+		Touch(3, 30f, 30f);
+		Engine.Frame();
+		Assert.DoesNotContain("Exception", log.ToString());
 		Click(0f, 12f);
 		Click(30f, 30f, 2);
 		Assert.False(Satellite.renderer.enabled);
@@ -116,6 +121,9 @@ public class GravityTests : GameTest
 		Assert.False(Get<Gravity>("star01").gravityOn);
 		Click(30f, 30f, 1);
 		Assert.True(Get<Gravity>("star01").gravityOn);
+		Touch(2, 30f, 30f);
+		Engine.Frame();
+		Assert.False(Get<Gravity>("star01").gravityOn);
 
 		Get<Gravity>("star01").gravityOn = false;
 		Click(0f, 12f);

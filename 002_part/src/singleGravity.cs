@@ -57,7 +57,8 @@ public class singleGravity : MonoBehaviour {
 		touchCount = Input.touchCount;
 		touches = Input.touches;
 
-		for (int i = 0; i < touchCount; i++) {
+		// The checks run once a frame, so each gesture starts its action once.
+		if (touchCount > 0) {
 
 			// One finger starting a touch slows the orbit, after a short delay.
 			if (Input.GetTouch (0).phase == TouchPhase.Began && touches.Length == 1 && touches.Length != 2 && touches.Length != 3 && touchCount == 1 && touchCount != 2 && touchCount != 3) {
@@ -65,16 +66,16 @@ public class singleGravity : MonoBehaviour {
 			}
 
 			// Two fingers switch gravity off, only where onoffGravity is set.
-			if (Input.GetTouch (1).phase == TouchPhase.Began && 
-			    touches.Length == 2 && touches.Length != 1 && touches.Length != 3 && 
-			    touchCount == 2 && touchCount != 1 && touchCount != 3 && onoffGravity) {
+			if (touches.Length == 2 && touches.Length != 1 && touches.Length != 3 && 
+			    touchCount == 2 && touchCount != 1 && touchCount != 3 && onoffGravity &&
+			    Input.GetTouch (1).phase == TouchPhase.Began) {
 				StartCoroutine (noGrav_touch ());
 			}
 			
 			// Three fingers toggle hyperspace, only where hyperS is set.
-			if (Input.GetTouch (2).phase == TouchPhase.Began && 
-			    touches.Length == 3 && touches.Length != 2 && touches.Length != 1 && 
-			    touchCount == 3 && touchCount != 2 && touchCount != 1 && hyperS) {
+			if (touches.Length == 3 && touches.Length != 2 && touches.Length != 1 && 
+			    touchCount == 3 && touchCount != 2 && touchCount != 1 && hyperS &&
+			    Input.GetTouch (2).phase == TouchPhase.Began) {
 			    StartCoroutine (hyperspace_touch ());
 			}
 
@@ -233,7 +234,7 @@ public class singleGravity : MonoBehaviour {
 
 		// Clears the stored touches and the count once the action has run.
 		System.Array.Clear (touches, 0, touches.Length);
-		System.Array.Clear (touchesNew, 0, touches.Length);
+		System.Array.Clear (touchesNew, 0, touchesNew.Length);
 		touchCount = 0;
 
 	}//lowtheorbittouch endline
@@ -266,7 +267,7 @@ public class singleGravity : MonoBehaviour {
 		}
 
 		System.Array.Clear (touches, 0, touches.Length);
-		System.Array.Clear (touchesNew, 0, touches.Length);
+		System.Array.Clear (touchesNew, 0, touchesNew.Length);
 		touchCount = 0;
 
 	}//no grav on two fingers endline
@@ -280,6 +281,7 @@ public class singleGravity : MonoBehaviour {
 		touchesNew = touches;
 		
 		yield return new WaitForSeconds(0.0f);
+		if (GameObject.Find ("planet(Clone)")) {
 			planet = GameObject.Find("planet(Clone)");
 			trails = GameObject.Find("trails");
 			lights = GameObject.Find("lights");
@@ -291,9 +293,9 @@ public class singleGravity : MonoBehaviour {
 			 
 			Instantiate(wormholeOut, planet.transform.position, Quaternion.identity);
 			AudioSource.PlayClipAtPoint(hyperspc, Camera.main.transform.position, 1); //3rd Arg er Volume - 0226
-		
+		}
 		System.Array.Clear (touches, 0, touches.Length);
-		System.Array.Clear (touchesNew, 0, touches.Length);
+		System.Array.Clear (touchesNew, 0, touchesNew.Length);
 		touchCount = 0;
 		
 	}//hyper space endline
