@@ -196,6 +196,25 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
+	public void PayingOnAfterThePurchaseWindowStillLetsTheLevelBeWon()
+	{
+		Load("game01_02");
+		Find("target03").transform.position = new Vector3(0f, 7.5f, 0f);
+		Crash();
+		Crash();
+		Crash();
+		Wait(0.5f);
+		Press("minusGlobalScores");
+		Press("sateliteBack");
+		Wait(1.1f);
+		Press("minusGlobalScores");
+		Wait(1.6f);
+		Click(0f, 12f);
+		Wait(4f);
+		Assert.NotNull(Find("successWindow"));
+	}
+
+	[Fact]
 	public void ClosingTheOutOfSatellitesWindowFailsTheLevel()
 	{
 		Load("game01_02");

@@ -315,7 +315,7 @@ public int removeAds;
 		menuContainer.GetComponent<TweenPosition>().PlayForward();
 		deleteAll.GetComponent<TweenPosition>().PlayForward();	
 		showUi = !showUi;
-		isOutOfSatWindow = !isOutOfSatWindow;
+		isOutOfSatWindow = true;
 		
 		
 	}
