@@ -231,7 +231,7 @@ public class levelChoose : MonoBehaviour {
 			GameObject starGO = (GameObject)Resources.Load("Prefabs/selectStarBig01");
 			// The x positions -7.27, -3.6, -0.1, 3.4 and 6.9 place the selection marker under
 			// galaxies 1 to 5 in order.
-			GameObject go = (GameObject)Instantiate(starGO, new Vector3(-7.27f, -17.3f, 0), Quaternion.identity);
+			Instantiate(starGO, new Vector3(-7.27f, -17.3f, 0), Quaternion.identity);
 			Camera.main.backgroundColor = new Color32(10,15,28,255);
 			// colorBack starts equal to the camera colour, so changeColor starts no blend until a
 			// galaxy is clicked.
@@ -240,28 +240,28 @@ public class levelChoose : MonoBehaviour {
 		if (lastLoadedLevel == 2) {
 			starCenter02.SetActive(true);
 			GameObject starGO = (GameObject)Resources.Load("Prefabs/selectStarBig02");
-			GameObject go = (GameObject)Instantiate(starGO, new Vector3(-3.6f, -17.3f, 0), Quaternion.identity);
+			Instantiate(starGO, new Vector3(-3.6f, -17.3f, 0), Quaternion.identity);
 			Camera.main.backgroundColor = new Color32(26,20,10,255);
 			colorBack = Camera.main.backgroundColor;
 		}
 		if (lastLoadedLevel == 3) {
 			starCenter03.SetActive(true);
 			GameObject starGO = (GameObject)Resources.Load("Prefabs/selectStarBig03");
-			GameObject go = (GameObject)Instantiate(starGO, new Vector3(-0.1f, -17.3f, 0), Quaternion.identity);
+			Instantiate(starGO, new Vector3(-0.1f, -17.3f, 0), Quaternion.identity);
 			Camera.main.backgroundColor = new Color32(26,10,23,255);
 			colorBack = Camera.main.backgroundColor;
 		}
 		if (lastLoadedLevel == 4) {
 			starCenter04.SetActive(true);
 			GameObject starGO = (GameObject)Resources.Load("Prefabs/selectStarBig04");
-			GameObject go = (GameObject)Instantiate(starGO, new Vector3(3.4f, -17.3f, 0), Quaternion.identity);
+			Instantiate(starGO, new Vector3(3.4f, -17.3f, 0), Quaternion.identity);
 			Camera.main.backgroundColor = new Color32(26,10,10,255);
 			colorBack = Camera.main.backgroundColor;
 		}
 		if (lastLoadedLevel == 5) {
 			starCenter05.SetActive(true);
 			GameObject starGO = (GameObject)Resources.Load("Prefabs/selectStarBig05");
-			GameObject go = (GameObject)Instantiate(starGO, new Vector3(6.9f, -17.3f, 0), Quaternion.identity);
+			Instantiate(starGO, new Vector3(6.9f, -17.3f, 0), Quaternion.identity);
 			Camera.main.backgroundColor = new Color32(10,23,26,255);
 			colorBack = Camera.main.backgroundColor;
 		}
@@ -282,7 +282,7 @@ public class levelChoose : MonoBehaviour {
 					GameObject go = GameObject.FindGameObjectWithTag("selectStar");
 					Destroy(go);
 					GameObject selStar = (GameObject)Resources.Load("Prefabs/selectStarBig01");
-					GameObject go2 = (GameObject)Instantiate(selStar, hit.collider.gameObject.transform.position, Quaternion.identity);
+					Instantiate(selStar, hit.collider.gameObject.transform.position, Quaternion.identity);
 					
 					// Finds only an active object tagged "star"; if none is active this returns
 					// null and the next line throws.
@@ -309,7 +309,7 @@ public class levelChoose : MonoBehaviour {
 					GameObject go = GameObject.FindGameObjectWithTag("selectStar");
 					Destroy(go);
 					GameObject selStar = (GameObject)Resources.Load("Prefabs/selectStarBig02");
-					GameObject go2 = (GameObject)Instantiate(selStar, hit.collider.gameObject.transform.position, Quaternion.identity);
+					Instantiate(selStar, hit.collider.gameObject.transform.position, Quaternion.identity);
 					
 					GameObject star = GameObject.FindGameObjectWithTag("star");
 					star.GetComponent<TweenPosition>().ResetToBeginning();
@@ -328,7 +328,7 @@ public class levelChoose : MonoBehaviour {
 					GameObject go = GameObject.FindGameObjectWithTag("selectStar");
 					Destroy(go);
 					GameObject selStar = (GameObject)Resources.Load("Prefabs/selectStarBig03");
-					GameObject go2 = (GameObject)Instantiate(selStar, hit.collider.gameObject.transform.position, Quaternion.identity);
+					Instantiate(selStar, hit.collider.gameObject.transform.position, Quaternion.identity);
 					
 					GameObject star = GameObject.FindGameObjectWithTag("star");
 					star.GetComponent<TweenPosition>().ResetToBeginning();
@@ -347,7 +347,7 @@ public class levelChoose : MonoBehaviour {
 					GameObject go = GameObject.FindGameObjectWithTag("selectStar");
 					Destroy(go);
 					GameObject selStar = (GameObject)Resources.Load("Prefabs/selectStarBig04");
-					GameObject go2 = (GameObject)Instantiate(selStar, hit.collider.gameObject.transform.position, Quaternion.identity);
+					Instantiate(selStar, hit.collider.gameObject.transform.position, Quaternion.identity);
 					
 					GameObject star = GameObject.FindGameObjectWithTag("star");
 					star.GetComponent<TweenPosition>().ResetToBeginning();
@@ -366,7 +366,7 @@ public class levelChoose : MonoBehaviour {
 					GameObject go = GameObject.FindGameObjectWithTag("selectStar");
 					Destroy(go);
 					GameObject selStar = (GameObject)Resources.Load("Prefabs/selectStarBig05");
-					GameObject go2 = (GameObject)Instantiate(selStar, hit.collider.gameObject.transform.position, Quaternion.identity);
+					Instantiate(selStar, hit.collider.gameObject.transform.position, Quaternion.identity);
 
 					GameObject star = GameObject.FindGameObjectWithTag("star");
 					star.GetComponent<TweenPosition>().ResetToBeginning();

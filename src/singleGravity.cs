@@ -36,7 +36,6 @@ public class singleGravity : MonoBehaviour {
 		whiteStar = Resources.Load ("Prefabs/starSmalls/starSmall_white") as GameObject;
 		wormholeOut = Resources.Load ("Prefabs/wormholeOut") as GameObject;
 
-		orbitDown = Resources.Load ("Sounds/orbit_down") as AudioClip;
 		noGravity = Resources.Load ("Sounds/noGrav") as AudioClip;
 		snglGrav = Resources.Load ("Sounds/singGrav") as AudioClip;
 		hyperspc = Resources.Load ("Sounds/hyperspace") as AudioClip;

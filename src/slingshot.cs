@@ -82,8 +82,6 @@ public class slingshot : MonoBehaviour {
 					GameObject planet = Instantiate(Planet_one, mouseDir, Quaternion.identity) as GameObject;
 					// Other scripts find the satellite by this exact name.
 					planet.name = "planet(Clone)";
-
-						planet.name = "planet(Clone)";
 						counter++;
 						isAlive = true;
 
