@@ -381,8 +381,8 @@ public class levelChoose : MonoBehaviour {
 					PlayerPrefs.SetInt("lastLoadedLevel", 5);	
 					AudioSource.PlayClipAtPoint(starChs, Camera.main.transform.position, 0.25f);
 				}
-				// Stage clicks are not gated on unlock state here; a locked stage is presumably
-				// blocked by its lock collider taking the raycast hit.
+				// Stage clicks are not gated on unlock state here; a locked stage is blocked by
+				// its lock collider, which lies in front of it and takes the raycast hit.
 				if(hit.collider.gameObject.name == "starSmall01_01"){
 					choose01Sound.Play();choose02Sound.Play();
 					// Each click starts a new fade-and-load coroutine, so repeated clicks within

@@ -92,11 +92,11 @@ public class singleGravity : MonoBehaviour {
 	/// </summary>
 	void singGravity(){
 		if (Input.GetMouseButtonDown (0) && sinGravity) {
-			RaycastHit hit02;
+			RaycastHit hit;
 			Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 			
-			if (Physics.Raycast (ray, out hit02, 100)) {
-				if (hit02.collider.gameObject.tag == "onOffGravity") {
+			if (Physics.Raycast (ray, out hit, 100)) {
+				if (hit.collider.gameObject.tag == "onOffGravity") {
 					GameObject[] allstars = GameObject.FindGameObjectsWithTag("star");
 
 				    foreach (GameObject star in allstars){
@@ -106,14 +106,14 @@ public class singleGravity : MonoBehaviour {
 						Destroy(GameObject.Find(star.gameObject.transform.name + "/gravityRing"));
 					}
 
-					hit02.collider.gameObject.GetComponentInParent<Gravity>().gravityOn = true;
+					hit.collider.gameObject.GetComponentInParent<Gravity>().gravityOn = true;
 
-					GameObject ring = Instantiate(Resources.Load("Prefabs/gravityRing") as GameObject, hit02.collider.gameObject.transform.position, Quaternion.identity) as GameObject;
+					GameObject ring = Instantiate(Resources.Load("Prefabs/gravityRing") as GameObject, hit.collider.gameObject.transform.position, Quaternion.identity) as GameObject;
 					// This name must match the lookup path used when rings are destroyed.
 					ring.name = "gravityRing";
 					// The ring is parented to the star object that owns the clicked collider,
 					// which is where the ring lookup path expects it.
-					ring.transform.parent = hit02.collider.gameObject.transform.parent.transform;
+					ring.transform.parent = hit.collider.gameObject.transform.parent.transform;
 
 					AudioSource.PlayClipAtPoint(snglGrav, Camera.main.transform.position, 1);
 				}
@@ -160,10 +160,10 @@ public class singleGravity : MonoBehaviour {
 			if(GameObject.Find("planet(Clone)")){
 				if(GameObject.Find("planet(Clone)").rigidbody.velocity.magnitude > 0 && Application.platform == RuntimePlatform.WindowsEditor){ 
 
-					RaycastHit hit02;
+					RaycastHit hit;
 					Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition); //Raycast from mouse Pos
 					
-					if(Physics.Raycast(ray, out hit02, 100)){
+					if(Physics.Raycast(ray, out hit, 100)){
 						//If raycast hits -- do nothing
 					}else{
 						// Dividing by 1.05 takes a speed of 10 down to about 9.52. The direction

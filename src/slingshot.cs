@@ -67,11 +67,11 @@ public class slingshot : MonoBehaviour {
 				Vector3 mousePos = Input.mousePosition; 
 				// Depth from the camera used to place the satellite; 35 by default.
 				mousePos.z = mousePosZ;
-				Vector3 mouseDir = Camera.main.ScreenToWorldPoint(mousePos);
+				Vector3 spawnPos = Camera.main.ScreenToWorldPoint(mousePos);
 
-				RaycastHit hit02;
+				RaycastHit hit;
 				Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
-				if(Physics.Raycast(ray, out hit02 , 100)){
+				if(Physics.Raycast(ray, out hit , 100)){
 					//DO NOTHING
 				}else{
 
@@ -79,7 +79,7 @@ public class slingshot : MonoBehaviour {
 					// spawns nothing.
 					if(counter < attemps){
 
-					GameObject planet = Instantiate(Planet_one, mouseDir, Quaternion.identity) as GameObject;
+					GameObject planet = Instantiate(Planet_one, spawnPos, Quaternion.identity) as GameObject;
 					// Other scripts find the satellite by this exact name.
 					planet.name = "planet(Clone)";
 						counter++;

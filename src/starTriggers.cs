@@ -10,8 +10,8 @@ public class starTriggers : MonoBehaviour {
 	cameraShake shake;
 
 	private bool tempBool;
-	private GameObject cameraTrigger;
-	windowManager outOfSat;
+	private GameObject satellite;
+	windowManager windows;
 	private GameObject scoreExplosion;
 	AudioClip explosionSound;
 
@@ -23,7 +23,7 @@ public class starTriggers : MonoBehaviour {
 
 	void Start () {
 		shake = Camera.main.GetComponent<cameraShake>();
-		outOfSat = GameObject.Find("GameController").GetComponent<windowManager>();
+		windows = GameObject.Find("GameController").GetComponent<windowManager>();
 		scoreExplosion = Resources.Load("Prefabs/scoreExlosion") as GameObject;
 		explosionSound = Resources.Load("Sounds/explosion01") as AudioClip;
 	}
@@ -39,7 +39,7 @@ public class starTriggers : MonoBehaviour {
 	void OnCollisionEnter (Collision collision) {
 		if (collision.gameObject.name == "planet(Clone)") {
 
-			outOfSat.impacts++;
+			windows.impacts++;
 
 			Instantiate(starexplosion, transform.position, Quaternion.identity);
 
@@ -70,12 +70,12 @@ public class starTriggers : MonoBehaviour {
 			}
 			}
 
-			cameraTrigger = collision.gameObject;
-			// Toggled on here and back off by WaitAndDestroy after 0.6 s.
+			satellite = collision.gameObject;
+			// Toggled on here and back off by WaitAndStopShake after 0.6 s.
 			shake.isShake = !shake.isShake;
-			StartCoroutine("WaitAndDestroy");
+			StartCoroutine("WaitAndStopShake");
 			// Removing the satellite lets slingshot allow the next launch.
-			Destroy(cameraTrigger);
+			Destroy(satellite);
 			
 		}else{
 			Destroy(collision.gameObject);
@@ -151,7 +151,7 @@ public class starTriggers : MonoBehaviour {
 		GameObject.Find("attemp03").SetActive(false);
 	}
 	
-	IEnumerator WaitAndDestroy() {
+	IEnumerator WaitAndStopShake() {
 		yield return new WaitForSeconds(0.6f);
 		shake.isShake = !shake.isShake;
 	}//coroutine

@@ -11,7 +11,7 @@ public class targetTriggers : MonoBehaviour {
 	int hitCounter;
 	
 	private GameObject wave;
-	windowManager success;
+	windowManager windows;
 
 	private AudioClip targetSound;
 
@@ -22,7 +22,7 @@ public class targetTriggers : MonoBehaviour {
 		
 		wave = Resources.Load ("Prefabs/wave") as GameObject;
 		
-		success = GameObject.Find("GameController").GetComponent<windowManager>();
+		windows = GameObject.Find("GameController").GetComponent<windowManager>();
 
 		targetSound = Resources.Load("Sounds/target02") as AudioClip;
 	}
@@ -47,16 +47,16 @@ public class targetTriggers : MonoBehaviour {
 					// sc and globScore are the same scoreHub on GameController.
 					sc.totalscore = sc.totalscore + score;
 					globScore.globalScore = globScore.globalScore +score;
-					success.successScore++;
+					windows.successScore++;
 					
 					Destroy(gameObject);
 					
 					// The first target cleared sets startTime. Each later one moves elapsedTime
 					// forward.
-					if(success.startTime == 0){
-						success.startTime = Time.timeSinceLevelLoad;
+					if(windows.startTime == 0){
+						windows.startTime = Time.timeSinceLevelLoad;
 					}else{
-						success.elapsedTime = Time.timeSinceLevelLoad;
+						windows.elapsedTime = Time.timeSinceLevelLoad;
 					}
 					
 				}

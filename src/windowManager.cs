@@ -492,8 +492,8 @@ if(impacts == allowedImpacts && counterOutOfSat == 1 && successScore != totalTar
 	}
 	
 	IEnumerator waitForLevelFailed(){
-		// Slows the game to 70% speed for the failure sequence. The shown code never sets it back
-		// to 1.
+		// Slows the game to 70% speed for the failure sequence. Nothing in these scripts sets
+		// it back to 1.
 		Time.timeScale = 0.7f;
 		scores.GetComponent<TweenPosition>().PlayReverse();
 		scoresText.GetComponent<TweenPosition>().PlayReverse();
