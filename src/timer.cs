@@ -4,12 +4,7 @@ public class timer : MonoBehaviour
 {
 	public GUIText gText;
 
-	public float b;
-	
-	public timer()
-	{
-		this.b = 10f;
-	}
+	public float b = 10f;
 
 	public void Start()
 	{
